@@ -4,8 +4,9 @@ using System.Text.RegularExpressions;
 
 namespace DorveRo.UnityTraceListener {
 	public class UnityTracer : TraceListener {
-		static readonly Regex priorityParser = new Regex (@"(Information|Warning|Error) : 0 : (.+)", RegexOptions.Singleline);
+		static readonly Regex priorityParser = new Regex (@"(Information|Warning|Error): 0 : (.*)", RegexOptions.Singleline);
 		static readonly Regex categoryParser = new Regex (@"^(^[^:]+): (.*)");
+		string header = "";
 
 		public Action<string> OnTraceInformation { get; set; }
 		public Action<string> OnTraceWarning { get; set; }
@@ -38,7 +39,14 @@ namespace DorveRo.UnityTraceListener {
 		/// <param name="message">The message to write to the Trace system.</param>
 		public override void Write (string message)
 		{
-			var match = priorityParser.Match (message);
+			var match = priorityParser.Match (header + message);
+
+			if (match.Success && match.Groups [2].Length == 0 && header.Length == 0)
+			{
+				header = message;
+				return;
+			}
+			header = "";
 
 			if (match.Success) 
 			{
