@@ -38,9 +38,9 @@ public class UnityTracerTests
 	[Fact]
 	public void CategorisedLineReachesLogAndPlainLineIsSkipped ()
 	{
-		Assert.Equal ("Log: <b>Export</b>:3 files\n", Traced (new UnityTracer (), () =>
+		Assert.Equal ("Log: <b>Export</b>:3 files\nin bundle\n", Traced (new UnityTracer (), () =>
 		{
-			Trace.WriteLine ("3 files", "Export");
+			Trace.WriteLine ("3 files\nin bundle", "Export");
 			Trace.WriteLine ("no category");
 		}));
 	}
