@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 namespace DorveRo.UnityTraceListener {
 	public class UnityTracer : TraceListener {
 		static readonly Regex priorityParser = new Regex (@"(Information|Warning|Error): 0 : (.*)", RegexOptions.Singleline);
-		static readonly Regex categoryParser = new Regex (@"^(^[^:]+): (.*)", RegexOptions.Singleline);
+		static readonly Regex categoryParser = new Regex (@"^([^:]+): (.*)", RegexOptions.Singleline);
 		string header = "";
 
 		public Action<string> OnTraceInformation { get; set; }
